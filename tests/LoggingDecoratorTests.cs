@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using de.cyteren.integration.uci.net.v210.remoting;
+using de.cyteren.integration.uci.net.v21.remoting.commons;
+using log4net;
+using log4net.Appender;
+using log4net.Config;
+using Stubs;
+using Xunit;
+
+// The log capture is shared by all tests, so they run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class LogCapture
+{
+    private static readonly MemoryAppender appender = Configure();
+
+    private static MemoryAppender Configure()
+    {
+        MemoryAppender memoryAppender = new MemoryAppender();
+        BasicConfigurator.Configure(LogManager.GetRepository(typeof(ToStringUtils).Assembly), memoryAppender);
+        return memoryAppender;
+    }
+
+    /// <summary>The messages written since the last call.</summary>
+    public static string[] Messages()
+    {
+        return appender.PopAllEvents().Select(loggingEvent => loggingEvent.RenderedMessage).ToArray();
+    }
+}
+
+class RecordingClient : UciRemotingClient
+{
+    public readonly List<IDictionary<string, object>> CallStates = new List<IDictionary<string, object>>();
+
+    public void ReceiveCallState(IDictionary<string, object> callProperties) { CallStates.Add(callProperties); }
+    public void ReceiveFaxState(IDictionary<string, object> faxProperties) { }
+    public void ReceiveConnectionState(bool connectionAvailable) { }
+}
+
+public class UciRemotingServerLoggingDecoratorTests
+{
+    private readonly InMemoryUciServer telephonyServer = new InMemoryUciServer("http://localhost/files/");
+    private readonly UciRemotingServerLoggingDecorator server;
+
+    public UciRemotingServerLoggingDecoratorTests()
+    {
+        server = new UciRemotingServerLoggingDecorator(telephonyServer);
+        LogCapture.Messages();
+    }
+
+    [Fact]
+    public void RequestReachesServerAndAnswerComesBackWithBothLines()
+    {
+        string callId = server.PlaceCallWithNumber("0302", "0301", "call-1");
+
+        Assert.Equal("call-1", callId);
+        Assert.Equal(new[] { "call-1" }, telephonyServer.GetCallIds());
+        Assert.Equal(new[] {
+            "PlaceCallWithNumber: UCI Proxy  --->  UCI.NET Remoting # PlaceCallWithNumber(destinationNumber=0302, originatingNumber=0301, callId=call-1)",
+            "PlaceCallWithNumber: UCI Proxy  <---  UCI.NET Remoting # PlaceCallWithNumber(...) : call-1" }, LogCapture.Messages());
+    }
+
+    [Fact]
+    public void ExceptionPassesThroughAfterOutgoingLineOnly()
+    {
+        Assert.Throws<ArgumentNullException>(() => server.HangupCall(null));
+
+        Assert.Equal(new[] { "HangupCall: UCI Proxy  --->  UCI.NET Remoting # HangupCall(callId=)" }, LogCapture.Messages());
+    }
+
+    [Fact]
+    public void KeepAliveWritesNothing()
+    {
+        RecordingClient client = new RecordingClient();
+        telephonyServer.AttachClient(client);
+
+        Assert.True(server.KeepAlive(client));
+        Assert.Empty(LogCapture.Messages());
+    }
+}
+
+public class UciRemotingClientLoggingDecoratorTests
+{
+    private readonly RecordingClient client = new RecordingClient();
+    private readonly UciRemotingClientLoggingDecorator decorator;
+
+    public UciRemotingClientLoggingDecoratorTests()
+    {
+        decorator = new UciRemotingClientLoggingDecorator(client);
+        LogCapture.Messages();
+    }
+
+    [Fact]
+    public void CallStateFromServerIsLoggedAndForwarded()
+    {
+        InMemoryUciServer telephonyServer = new InMemoryUciServer("http://localhost/files/");
+        telephonyServer.AttachClient(decorator);
+
+        telephonyServer.PlaceCallWithNumber("0302", "0301", "call-1");
+
+        Assert.Equal("call-1", Assert.Single(client.CallStates)["id"]);
+        Assert.StartsWith("ReceiveCallState: UCI Proxy  <---  UCI.NET Remoting # ReceiveCallState(callProperties=[callId=call-1, callState=CONNECTED, ",
+            Assert.Single(LogCapture.Messages()));
+    }
+
+    [Fact]
+    public void CallStateLackingAKeyThrowsAndIsNotForwarded()
+    {
+        Assert.Throws<KeyNotFoundException>(() => decorator.ReceiveCallState(new Dictionary<string, object> { { "id", "call-1" } }));
+
+        Assert.Empty(client.CallStates);
+    }
+}

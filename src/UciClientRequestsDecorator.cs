@@ -45,7 +45,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
         /// </summary>
         protected UciClientRequestsDecorator(UciClientRequests uciClientRequests)
         {
-            Validate.NotNull(uciClientRequests, "uciClientRuciClientRequestsequestsProvider");
+            Validate.NotNull(uciClientRequests, "uciClientRequests");
             this.uciClientRequests = uciClientRequests;
         }
         /// <summary>

@@ -37,7 +37,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
         /// </summary>
         public System.Collections.Generic.IList<string> GetCallIds()
         {
-            log.Debug("GetCallIds: UCI Proxy  --->  UCI.NET Remoting # GetCallIs()");
+            log.Debug("GetCallIds: UCI Proxy  --->  UCI.NET Remoting # GetCallIds()");
 
             System.Collections.Generic.IList<string> callList = uciRemotingServer.GetCallIds();
 
@@ -190,9 +190,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
         /// </summary>
         public System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> GetCallList(System.DateTime startBefore, System.DateTime startAfter, string directionRestriction, string resultRestriction, string orderProperty, string orderDirection, int countOffset, int countLimit)
         {
-            // The opening parenthesis in this message is never closed. That is only a format
-            // string, so it has no effect on the call.
-            log.DebugFormat("GetCallList: UCI Proxy  --->  UCI.NET Remoting # GetCallList(startBefore={0:s}, startAfter={1:s}, directionRestriction={2}, resultRestriction={3}, orderProperty={4}, orderDirection={5}, countOffset={6}, countLimit={7}",
+            log.DebugFormat("GetCallList: UCI Proxy  --->  UCI.NET Remoting # GetCallList(startBefore={0:s}, startAfter={1:s}, directionRestriction={2}, resultRestriction={3}, orderProperty={4}, orderDirection={5}, countOffset={6}, countLimit={7})",
                 startBefore, startAfter, directionRestriction, resultRestriction, orderProperty, orderDirection, countOffset, countLimit);
 
             System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> callList = uciRemotingServer.GetCallList(startBefore, startAfter, directionRestriction, resultRestriction, orderProperty, orderDirection, countOffset, countLimit);
@@ -218,7 +216,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
 
         public System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> GetFaxList(System.DateTime receivedBefore, System.DateTime receivedAfter, string folderRestriction, string orderProperty, string orderDirection, int countOffset, int countLimit)
         {
-            log.DebugFormat("GetFaxList: UCI Proxy  --->  UCI.NET Remoting # GetFaxList(receivedBefore={0:s}, receivedAfter={1:s}, folderRestriction={2}, orderProperty={3}, orderDirection={4}, countOffset={5}, countLimit={6}",
+            log.DebugFormat("GetFaxList: UCI Proxy  --->  UCI.NET Remoting # GetFaxList(receivedBefore={0:s}, receivedAfter={1:s}, folderRestriction={2}, orderProperty={3}, orderDirection={4}, countOffset={5}, countLimit={6})",
                 receivedBefore, receivedAfter, folderRestriction, orderProperty, orderDirection, countOffset, countLimit);
 
             System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> faxList = uciRemotingServer.GetFaxList(receivedBefore, receivedAfter, folderRestriction, orderProperty, orderDirection, countOffset, countLimit);
@@ -255,9 +253,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
 
         public bool MoveFaxListEntry(string faxId, string destinationFolder)
         {
-            // Only faxId is logged here, so destinationFolder does not appear in the log even
-            // though it is forwarded.
-            log.DebugFormat("MoveFaxListEntry: UCI Proxy  --->  UCI.NET Remoting # MoveFaxListEntry(faxId={0})", faxId);
+            log.DebugFormat("MoveFaxListEntry: UCI Proxy  --->  UCI.NET Remoting # MoveFaxListEntry(faxId={0}, destinationFolder={1})", faxId, destinationFolder);
 
             bool success = uciRemotingServer.MoveFaxListEntry(faxId, destinationFolder);
 
@@ -268,7 +264,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
 
         public System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> GetVoicemailList(System.DateTime startBefore, System.DateTime startAfter, string mailboxRestriction, string folderRestriction, string orderProperty, string orderDirection, int countOffset, int countLimit)
         {
-            log.DebugFormat("GetVoicemailList: UCI Proxy  --->  UCI.NET Remoting # GetVoicemailList(startBefore={0:s}, startAfter={1:s}, mailboxRestriction={2}, folderRestriction={3}, orderProperty={4}, orderDirection={5}, countOffset={6}, countLimit={7}",
+            log.DebugFormat("GetVoicemailList: UCI Proxy  --->  UCI.NET Remoting # GetVoicemailList(startBefore={0:s}, startAfter={1:s}, mailboxRestriction={2}, folderRestriction={3}, orderProperty={4}, orderDirection={5}, countOffset={6}, countLimit={7})",
                 startBefore, startAfter, mailboxRestriction, folderRestriction, orderProperty, orderDirection, countOffset, countLimit);
 
             System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> voicemailList = uciRemotingServer.GetVoicemailList(startBefore, startAfter, mailboxRestriction, folderRestriction, orderProperty, orderDirection, countOffset, countLimit);
@@ -374,7 +370,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
 
         public System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> GetRedirectSettings(string typeRestriction, string orderProperty, string orderDirection)
         {
-            log.DebugFormat("GetRedirectSettings: UCI Proxy  --->  UCI.NET Remoting # GetRedirectSettings(typeRestriction={0}, orderProperty={1}, orderDirection={2}", typeRestriction, orderProperty, orderDirection);
+            log.DebugFormat("GetRedirectSettings: UCI Proxy  --->  UCI.NET Remoting # GetRedirectSettings(typeRestriction={0}, orderProperty={1}, orderDirection={2})", typeRestriction, orderProperty, orderDirection);
 
             System.Collections.Generic.IList<System.Collections.Generic.IDictionary<string, object>> redirectSettings = uciRemotingServer.GetRedirectSettings(typeRestriction, orderProperty, orderDirection);
 
@@ -394,7 +390,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
         {
             if (log.IsDebugEnabled)
             {
-                log.DebugFormat("SetRedirectSetting: UCI Proxy  --->  UCI.NET Remoting # SetRedirectSetting(redirectSetting={0}", ToStringUtils.RedirectSettingToString(redirectSetting));
+                log.DebugFormat("SetRedirectSetting: UCI Proxy  --->  UCI.NET Remoting # SetRedirectSetting(redirectSetting={0})", ToStringUtils.RedirectSettingToString(redirectSetting));
             }
 
             bool success = uciRemotingServer.SetRedirectSetting(redirectSetting);

@@ -32,7 +32,7 @@ public class UciClientRequestsDecoratorTests
     [Fact]
     public void NullIsRejected()
     {
-        Assert.Throws<ArgumentNullException>(() => new NoCallIdsDecorator(null));
+        Assert.Equal("uciClientRequests", Assert.Throws<ArgumentNullException>(() => new NoCallIdsDecorator(null)).ParamName);
     }
 }
 

@@ -51,15 +51,26 @@ public class UciRemotingServerLoggingDecoratorTests
     }
 
     [Fact]
-    public void RequestReachesServerAndAnswerComesBackWithBothLines()
+    public void RequestsReachServerAndAnswersComeBackWithBothLines()
     {
-        string callId = server.PlaceCallWithNumber("0302", "0301", "call-1");
+        telephonyServer.FaxList.Add(new Dictionary<string, object> { { "id", "fax-1" }, { "folder", "inbox" } });
 
-        Assert.Equal("call-1", callId);
-        Assert.Equal(new[] { "call-1" }, telephonyServer.GetCallIds());
+        Assert.Equal("call-1", server.PlaceCallWithNumber("0302", "0301", "call-1"));
+        Assert.Equal(new[] { "call-1" }, server.GetCallIds());
+        Assert.True(server.MoveFaxListEntry("fax-1", "archive"));
+        Assert.Equal("archive", telephonyServer.FaxList[0]["folder"]);
+        Assert.Empty(server.GetCallList(new DateTime(2030, 1, 2), new DateTime(2020, 1, 2), "incoming", null, "startTime", "asc", 0, 10));
+
         Assert.Equal(new[] {
             "PlaceCallWithNumber: UCI Proxy  --->  UCI.NET Remoting # PlaceCallWithNumber(destinationNumber=0302, originatingNumber=0301, callId=call-1)",
-            "PlaceCallWithNumber: UCI Proxy  <---  UCI.NET Remoting # PlaceCallWithNumber(...) : call-1" }, LogCapture.Messages());
+            "PlaceCallWithNumber: UCI Proxy  <---  UCI.NET Remoting # PlaceCallWithNumber(...) : call-1",
+            "GetCallIds: UCI Proxy  --->  UCI.NET Remoting # GetCallIds()",
+            "GetCallIds: UCI Proxy  <---  UCI.NET Remoting # GetCallIds() : [call-1]",
+            "MoveFaxListEntry: UCI Proxy  --->  UCI.NET Remoting # MoveFaxListEntry(faxId=fax-1, destinationFolder=archive)",
+            "MoveFaxListEntry: UCI Proxy  <---  UCI.NET Remoting # MoveFaxListEntry(...) : True",
+            "GetCallList: UCI Proxy  --->  UCI.NET Remoting # GetCallList(startBefore=2030-01-02T00:00:00, startAfter=2020-01-02T00:00:00, directionRestriction=incoming, resultRestriction=, orderProperty=startTime, orderDirection=asc, countOffset=0, countLimit=10)",
+            "GetCallList: UCI Proxy  <---  UCI.NET Remoting # GetCallList(...) : " + Environment.NewLine + ToStringUtils.CallListToString(new List<IDictionary<string, object>>()) },
+            LogCapture.Messages());
     }
 
     [Fact]

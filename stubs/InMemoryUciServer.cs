@@ -127,7 +127,7 @@ namespace Stubs
 
         public bool DeleteCallListEntry(string callId)
         {
-            return callList.RemoveAll(entry => Equals(entry["id"], callId)) > 0;
+            return Remove(callList, callId);
         }
 
         public IList<IDictionary<string, object>> GetFaxList(DateTime receivedBefore, DateTime receivedAfter, string folderRestriction, string orderProperty, string orderDirection, int countOffset, int countLimit)
@@ -142,7 +142,7 @@ namespace Stubs
 
         public bool DeleteFaxListEntry(string faxId)
         {
-            return FaxList.RemoveAll(entry => Equals(entry["id"], faxId)) > 0;
+            return Remove(FaxList, faxId);
         }
 
         public bool MoveFaxListEntry(string faxId, string destinationFolder)
@@ -157,7 +157,7 @@ namespace Stubs
 
         public bool DeleteVoicemailListEntry(string voicemailId)
         {
-            return VoicemailList.RemoveAll(entry => Equals(entry["id"], voicemailId)) > 0;
+            return Remove(VoicemailList, voicemailId);
         }
 
         public bool MoveVoicemailListEntry(string voicemailId, string destinationFolder)
@@ -264,6 +264,11 @@ namespace Stubs
         private static IDictionary<string, object> Find(List<IDictionary<string, object>> entries, string id)
         {
             return entries.Find(entry => Equals(entry["id"], id));
+        }
+
+        private static bool Remove(List<IDictionary<string, object>> entries, string id)
+        {
+            return entries.RemoveAll(entry => Equals(entry["id"], id)) > 0;
         }
 
         private static bool Move(List<IDictionary<string, object>> entries, string id, string destinationFolder)

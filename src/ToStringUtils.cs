@@ -5,11 +5,20 @@ using System.Text;
 namespace de.cyteren.integration.uci.net.v21.remoting.commons
 {
     /// <summary>
-    /// Builds readable text for logs; every method reads fixed keys by indexer, so a dictionary
-    /// missing one of them throws KeyNotFoundException.
+    /// Builds readable text for logs; the lists and redirect settings are read by indexer, so a
+    /// dictionary missing one of their keys throws KeyNotFoundException.
     /// </summary>
     public static class ToStringUtils
     {
+        /// <summary>
+        /// A call or fax update may lack a key; its value shows as empty, like a null value.
+        /// </summary>
+        private static object ValueOf(IDictionary<string, object> properties, string key)
+        {
+            object value;
+            properties.TryGetValue(key, out value);
+            return value;
+        }
         /// <summary>
         /// An empty list gives "[]"; three items a, b, c give "[a, b, c]" with no trailing
         /// separator.
@@ -81,8 +90,8 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
             return stringBuilder.ToString();
         }
         /// <summary>
-        /// An empty dictionary prints "[]" instead of failing on the first key; any other
-        /// dictionary must hold all seven keys read below.
+        /// An empty dictionary prints "[]"; in any other dictionary a missing key of the seven read
+        /// below shows as empty.
         /// </summary>
         public static string CallPropertiesToString(IDictionary<string, object> callProperties)
         {
@@ -93,13 +102,13 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
             }
             else
             {
-                stringBuilder.Append("[callId=").Append(callProperties["id"]).Append(", callState=").Append(callProperties["state"]).Append(", timestamp=").Append(callProperties["timestamp"]).Append(", callerNumber=").Append(callProperties["callerNumber"]).Append(", callerName=").Append(callProperties["callerName"]).Append(", calledNumber=").Append(callProperties["calledNumber"]).Append(", calledName=").Append(callProperties["calledName"]).Append("]");
+                stringBuilder.Append("[callId=").Append(ValueOf(callProperties, "id")).Append(", callState=").Append(ValueOf(callProperties, "state")).Append(", timestamp=").Append(ValueOf(callProperties, "timestamp")).Append(", callerNumber=").Append(ValueOf(callProperties, "callerNumber")).Append(", callerName=").Append(ValueOf(callProperties, "callerName")).Append(", calledNumber=").Append(ValueOf(callProperties, "calledNumber")).Append(", calledName=").Append(ValueOf(callProperties, "calledName")).Append("]");
             }
             return stringBuilder.ToString();
         }
         /// <summary>
-        /// Same rule as for calls: empty gives "[]", otherwise id, state and timestamp must all be
-        /// present.
+        /// Same rule as for calls: empty gives "[]", otherwise a missing id, state or timestamp shows
+        /// as empty.
         /// </summary>
         public static string FaxPropertiesToString(IDictionary<string, object> faxProperties)
         {
@@ -110,7 +119,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
             }
             else
             {
-                stringBuilder.Append("[faxId=").Append(faxProperties["id"]).Append(", faxState=").Append(faxProperties["state"]).Append(", timestamp=").Append(faxProperties["timestamp"]).Append("]");
+                stringBuilder.Append("[faxId=").Append(ValueOf(faxProperties, "id")).Append(", faxState=").Append(ValueOf(faxProperties, "state")).Append(", timestamp=").Append(ValueOf(faxProperties, "timestamp")).Append("]");
             }
             return stringBuilder.ToString();
         }

@@ -52,8 +52,6 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
             // formatting cost is avoided otherwise.
             if (log.IsDebugEnabled)
             {
-                // CallPropertiesToString throws on a non-empty dictionary missing an expected key,
-                // which would then stop the update from being forwarded.
                 log.DebugFormat("ReceiveCallState: UCI Proxy  <---  UCI.NET Remoting # ReceiveCallState(callProperties={0})", ToStringUtils.CallPropertiesToString(callProperties));
             }
             uciRemotingClient.ReceiveCallState(callProperties);

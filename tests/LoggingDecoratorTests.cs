@@ -117,10 +117,12 @@ public class UciRemotingClientLoggingDecoratorTests
     }
 
     [Fact]
-    public void CallStateLackingAKeyThrowsAndIsNotForwarded()
+    public void CallStateLackingAKeyIsLoggedAndForwarded()
     {
-        Assert.Throws<KeyNotFoundException>(() => decorator.ReceiveCallState(new Dictionary<string, object> { { "id", "call-1" } }));
+        decorator.ReceiveCallState(new Dictionary<string, object> { { "id", "call-1" }, { "state", "RINGING" } });
 
-        Assert.Empty(client.CallStates);
+        Assert.Equal("call-1", Assert.Single(client.CallStates)["id"]);
+        Assert.Equal("ReceiveCallState: UCI Proxy  <---  UCI.NET Remoting # ReceiveCallState(callProperties=[callId=call-1, callState=RINGING, timestamp=, callerNumber=, callerName=, calledNumber=, calledName=])",
+            Assert.Single(LogCapture.Messages()));
     }
 }

@@ -48,11 +48,11 @@ public class ToStringUtilsTests
     }
 
     [Fact]
-    public void RecordLackingAKeyThrows()
+    public void PropertiesLackingAKeyShowItEmpty()
     {
         var faxProperties = new Dictionary<string, object> { { "id", "f1" }, { "state", "SENT" } };
 
-        Assert.Throws<KeyNotFoundException>(() => ToStringUtils.FaxPropertiesToString(faxProperties));
+        Assert.Equal("[faxId=f1, faxState=SENT, timestamp=]", ToStringUtils.FaxPropertiesToString(faxProperties));
     }
 
     [Fact]

@@ -39,17 +39,17 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
         {
             log.Debug("GetCallIds: UCI Proxy  --->  UCI.NET Remoting # GetCallIds()");
 
-            System.Collections.Generic.IList<string> callList = uciRemotingServer.GetCallIds();
+            System.Collections.Generic.IList<string> callIds = uciRemotingServer.GetCallIds();
 
             // Formatting the returned list is guarded by IsDebugEnabled, so ToStringUtils does not
             // walk the collection when debug output is off. DebugFormat alone would still build
             // the argument string first.
             if (log.IsDebugEnabled)
             {
-                log.DebugFormat("GetCallIds: UCI Proxy  <---  UCI.NET Remoting # GetCallIds() : {0}", ToStringUtils.CallIdsToString(callList));
+                log.DebugFormat("GetCallIds: UCI Proxy  <---  UCI.NET Remoting # GetCallIds() : {0}", ToStringUtils.CallIdsToString(callIds));
             }
 
-            return callList;
+            return callIds;
         }
 
         /// <summary>

@@ -449,9 +449,7 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons
         /// </summary>
         public bool KeepAlive(UciRemotingClient client)
         {
-            bool keepAlive = uciRemotingServer.KeepAlive(client);
-
-            return keepAlive;
+            return uciRemotingServer.KeepAlive(client);
         }
 
         /// <summary>

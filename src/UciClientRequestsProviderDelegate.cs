@@ -8,11 +8,10 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons {
 
 
 	/// <summary>
-	/// Delegate class for object {@link UciClientRequestsProvider}.
-	/// 
+	/// Delegate class for object <see cref="UciClientRequestsProvider"/>.
 	/// </summary>
-	/// <seealso cref= UciClientRequestsProvider
-	/// @since 2.1 </seealso>
+	/// <seealso cref="UciClientRequestsProvider"/>
+	/// <remarks>Since 2.1</remarks>
 	public class UciClientRequestsProviderDelegate : UciClientRequests, UciCommunicationCallRequests, UciCommunicationFaxRequests, UciCommunicationCallListRequests, UciCommunicationFaxListRequests, UciCommunicationVoicemailListRequests, UciCommunicationRedirectRequests {
 
 	  /// <summary>
@@ -23,8 +22,8 @@ namespace de.cyteren.integration.uci.net.v21.remoting.commons {
 	  private UciClientRequestsProvider uciClientRequestsProvider;
 
 	  /// <summary>
-	  /// Delegate class for object {@link UciClientRequestsProvider}. </summary>
-	  /// <param name="uciClientRequestsProvider"> instance of {@link UciClientRequestsProvider} </param>
+	  /// Delegate class for object <see cref="UciClientRequestsProvider"/>. </summary>
+	  /// <param name="uciClientRequestsProvider"> instance of <see cref="UciClientRequestsProvider"/> </param>
 	  public UciClientRequestsProviderDelegate(UciClientRequestsProvider uciClientRequestsProvider) {
 		// Rejecting a null provider here makes the fault show up at construction. Otherwise it
 		// would surface only on the first forwarded request, far from where the delegate was
